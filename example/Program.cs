@@ -15,13 +15,7 @@ while (Console.ReadLine() is string line)
     var sensor = new VectorSensor();
     agent.CollectObservations(sensor);
     agent.OnActionReceived(new float[6]);
-    Console.WriteLine(string.Join(" ", sensor.observations) + " reward " + agent.GetCumulativeReward());
-    if (agent.goal)
-    {
-        agent.Initialize();
-        agent.OnEpisodeBegin();
-        Console.WriteLine("new target " + agent.target.transform.localPosition);
-    }
+    Console.WriteLine(string.Join(" ", sensor.observations) + " reward " + agent.GetCumulativeReward() + " target " + agent.target.transform.localPosition);
 }
 
 public static class Scene

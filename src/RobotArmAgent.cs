@@ -27,6 +27,7 @@ public partial class RobotArmAgent : Agent
 
     public override void OnEpisodeBegin()
     {
+        Initialize();
         S0.transform.localRotation = Quaternion.Euler(new Vector3(0, 0, 0));
         S1.transform.localRotation = Quaternion.Euler(new Vector3(90, -65, 115));
         E0.transform.localRotation = Quaternion.Euler(new Vector3(0, 0, 0));
@@ -106,7 +107,10 @@ public partial class RobotArmAgent : Agent
         }
 
         previousDistance = distance;
-        
+        if (goal)
+        {
+            EndEpisode();
+        }
     }//end of method onActionRecieved
 
 }//end of class RobotarmAgent

@@ -10,6 +10,7 @@ namespace Unity.MLAgents
         public virtual void CollectObservations(Sensors.VectorSensor sensor) { }
         public virtual void OnActionReceived(float[] vectorAction) { }
         public void AddReward(float increment) => cumulativeReward += increment;
+        public void EndEpisode() => OnEpisodeBegin();
         public float GetCumulativeReward() => cumulativeReward;
     }
 }

@@ -21,8 +21,7 @@ public class RobotArmAgentTests
     public void InitializeMovesTargetAfterGoal()
     {
         agent.target.transform.position = new Vector3(0f, 5f, 0f);
-        Assert.Equal(25.5f, Step(5f));
-        agent.Initialize();
+        Assert.Equal(25.5f, Step(5f)); //the goal ends the episode
         Vector3 t = agent.target.transform.localPosition;
         Assert.False(agent.goal);
         Assert.InRange(t.x, -22f, -17f);
